@@ -1,0 +1,10 @@
+// Stand-in for Lean Touch's LeanFinger: a finger that is down, at a screen position.
+using UnityEngine;
+
+namespace Lean
+{
+    public class LeanFinger
+    {
+        public Vector2 ScreenPosition;
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for Unity's Debug: writes to the console's error stream.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void LogError(object message)
+        {
+            Console.Error.WriteLine(message);
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Console.Error.WriteLine(exception);
+        }
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for the host's part of the Unity engine, for the example and the tests: fills
+// components as a scene load would, runs frames and clicks buttons. Screen.SetResolution sets the
+// screen size.
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class UnityHost
+{
+    // Adds a component whose serialized fields (name, value, name, value...) are filled before it
+    // wakes.
+    public static T Add<T>(GameObject gameObject, params object[] fields) where T : Component
+    {
+        return (T)gameObject.Add(typeof(T), fields);
+    }
+
+    // Destroys every object, as loading an empty scene does.
+    public static void NewScene()
+    {
+        foreach (GameObject gameObject in GameObject.s_live.ToArray())
+        {
+            Object.Destroy(gameObject);
+        }
+    }
+
+    // One frame: time moves on, Start goes to what has not started, then Update to all, then the
+    // tweens move.
+    public static void RunFrame(float deltaTime)
+    {
+        Time.time += deltaTime;
+        List<Component> components = new List<Component>();
+        foreach (GameObject gameObject in GameObject.s_live)
+        {
+            if (gameObject.activeSelf)
+            {
+                components.AddRange(gameObject._components);
+            }
+        }
+        foreach (Component component in components)
+        {
+            if (component && !component._started)
+            {
+                component._started = true;
+                component.Send("Start");
+            }
+        }
+        foreach (Component component in components)
+        {
+            if (component)
+            {
+                component.Send("Update");
+            }
+        }
+        Tween.StepAll(deltaTime);
+    }
+
+    // A player's click: nothing happens while the button is not interactable.
+    public static void Click(Button button)
+    {
+        if (button.interactable)
+        {
+            button.onClick.Invoke();
+        }
+    }
+}
