@@ -52,12 +52,12 @@ namespace UnityEngine
         internal override void OnDestroyed()
         {
             _gameObject._components.Remove(this);
-            if (_awake && _gameObject.activeSelf)
-            {
-                Send("OnDisable");
-            }
             if (_awake)
             {
+                if (_gameObject.activeSelf)
+                {
+                    Send("OnDisable");
+                }
                 Send("OnDestroy");
             }
         }
