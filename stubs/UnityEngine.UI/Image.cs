@@ -1,5 +1,5 @@
 // Stand-in for Unity UI's Image: a simple image of its sprite over its RectTransform's rect. The
-// host rebuilds meshes itself, so SetVerticesDirty only marks.
+// host rebuilds meshes itself, so SetVerticesDirty does nothing.
 using UnityEngine.Sprites;
 
 namespace UnityEngine.UI
