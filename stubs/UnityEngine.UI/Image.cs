@@ -13,7 +13,6 @@ namespace UnityEngine.UI
         public Sprite overrideSprite
         {
             get { return _sprite; }
-            set { _sprite = value; }
         }
 
         // The sprite's pixels per unit over the canvas' reference of 100.

@@ -23,10 +23,5 @@ namespace UnityEngine
         {
             get { return new Vector3(0, 0, 0); }
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-        }
     }
 }
