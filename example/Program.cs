@@ -1,7 +1,8 @@
 // Plays the host's part: builds a canvas with the components, hands LuaManager the game's Lua,
-// runs frames, clicks tabs, sets values, and prints one line a job.
+// runs frames, clicks tabs, sets values, touches the screen, and prints one line a job.
 using System;
 using System.IO;
+using Lean;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -56,5 +57,39 @@ public class Program
         string grey = outline.effectColor.ToString();
         effect.SetEffectType("None");
         Console.WriteLine("TextEffect: Outline " + added + ", grey " + grey + ", after None an effect left: " + (bool)label.GetComponent<BaseMeshEffect>());
+
+        RectTransform content = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
+        content.parent = canvas.transform;
+        content.sizeDelta = new Vector2(3000, 1500);
+        ScalableScrollRect scroll = content.gameObject.AddComponent<ScalableScrollRect>();
+        lua.CallFunction("BindScroll", scroll);
+        UnityHost.RunFrame(0.1f);
+        LeanFinger finger = UnityHost.FingerDown(new Vector2(1200, 540));
+        finger.ScreenPosition = new Vector2(1210, 540);
+        UnityHost.RunFrame(0.1f);
+        finger.ScreenPosition = new Vector2(1810, 540);
+        UnityHost.RunFrame(0.1f);
+        Console.WriteLine("ScalableScrollRect: 3000x1500 dragged 600 px right, position " + content.anchoredPosition + " (bound 300)");
+        UnityHost.FingerUp(finger);
+        UnityHost.RunFrame(0.1f);
+        LeanFinger left = UnityHost.FingerDown(new Vector2(1150, 540));
+        LeanFinger right = UnityHost.FingerDown(new Vector2(1250, 540));
+        left.ScreenPosition = new Vector2(1140, 540);
+        right.ScreenPosition = new Vector2(1260, 540);
+        UnityHost.RunFrame(0.1f);
+        left.ScreenPosition = new Vector2(1128, 540);
+        right.ScreenPosition = new Vector2(1272, 540);
+        UnityHost.RunFrame(0.1f);
+        UnityHost.RunFrame(0.1f);
+        Console.WriteLine("ScalableScrollRect: pinched 1.2 about the screen's centre, position " + content.anchoredPosition + ", scale " + (Vector2)content.localScale + ", Lua told scale " + string.Format("{0:F2}", lua.DoString("return lastScale")[0]));
+        UnityHost.FingerUp(left);
+        UnityHost.FingerUp(right);
+        UnityHost.RunFrame(0.1f);
+        Console.WriteLine("ScalableScrollRect: drag, lift, pinch, lift; Lua told touching: " + lua.DoString("return touchStates")[0]);
+        scroll.MoveToTarget(new Vector2(-1000, 0), 0.3f);
+        UnityHost.RunFrame(0.15f);
+        string halfway = content.anchoredPosition.ToString();
+        UnityHost.RunFrame(0.15f);
+        Console.WriteLine("ScalableScrollRect: MoveToTarget (-1000, 0) over 0.3 s, halfway " + halfway + ", then " + content.anchoredPosition + " (bound -600)");
     }
 }

@@ -28,3 +28,13 @@ function FillProgress(progress, value)
         progressDone = progressDone + 1
     end)
 end
+
+touchStates = ''
+function BindScroll(scroll)
+    scroll:RegOnScaleChanaged(function(scale)
+        lastScale = scale
+    end)
+    scroll:RegOnTouchStateChanaged(function(touching)
+        touchStates = touchStates .. tostring(touching) .. ' '
+    end)
+end

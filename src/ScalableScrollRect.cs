@@ -215,6 +215,7 @@ public class ScalableScrollRect : MonoBehaviour
         if (_targetSetted && Time.time - _lastUpdateTime > TweenDuration / 2)
         {
             _targetSetted = false;
+            _lastUpdateTime = Time.time;
             _rectTransform.DOKill();
             _rectTransform.DOScale(_currentTargetScale, TweenDuration);
             if (_soloDragSetted)

@@ -3,6 +3,7 @@
 // screen size.
 using System.Collections.Generic;
 using DG.Tweening;
+using Lean;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,20 +16,22 @@ public static class UnityHost
         return (T)gameObject.Add(typeof(T), fields);
     }
 
-    // Destroys every object, as loading an empty scene does.
+    // Destroys every object and lets go of the fingers, as loading an empty scene does.
     public static void NewScene()
     {
+        LeanTouch.Fingers.Clear();
         foreach (GameObject gameObject in GameObject.s_live.ToArray())
         {
             Object.Destroy(gameObject);
         }
     }
 
-    // One frame: time moves on, Start goes to what has not started, then Update to all, then the
-    // tweens move.
+    // One frame: time moves on, Lean Touch raises the gestures, Start goes to what has not started,
+    // then Update to all, then the tweens move.
     public static void RunFrame(float deltaTime)
     {
         Time.time += deltaTime;
+        LeanTouch.UpdateGestures();
         List<Component> components = new List<Component>();
         foreach (GameObject gameObject in GameObject.s_live)
         {
@@ -53,6 +56,23 @@ public static class UnityHost
             }
         }
         Tween.StepAll(deltaTime);
+    }
+
+    // A finger put down at a screen position. The player moves it by setting its ScreenPosition;
+    // the next frame raises the gestures.
+    public static LeanFinger FingerDown(Vector2 screenPosition)
+    {
+        LeanFinger finger = new LeanFinger();
+        finger.ScreenPosition = screenPosition;
+        finger._lastScreenPosition = screenPosition;
+        LeanTouch.Fingers.Add(finger);
+        return finger;
+    }
+
+    // The finger is lifted in the next frame.
+    public static void FingerUp(LeanFinger finger)
+    {
+        finger._lifted = true;
     }
 
     // A player's click: nothing happens while the button is not interactable.

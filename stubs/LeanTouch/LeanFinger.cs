@@ -6,5 +6,7 @@ namespace Lean
     public class LeanFinger
     {
         public Vector2 ScreenPosition;
+        internal Vector2 _lastScreenPosition;
+        internal bool _lifted;
     }
 }

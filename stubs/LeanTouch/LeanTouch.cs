@@ -1,5 +1,5 @@
 // Stand-in for Lean Touch's LeanTouch: the fingers that are down and the gesture events that
-// ScalableScrollRect listens to.
+// ScalableScrollRect listens to, raised once a frame from the fingers' moves since the last frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -23,6 +23,62 @@ namespace Lean
                 sum += finger.ScreenPosition;
             }
             return Fingers.Count > 0 ? sum * (1.0f / Fingers.Count) : sum;
+        }
+
+        // The frame's gestures: one finger drags by its delta; two or more drag by their centre's
+        // delta and pinch by their spread about the centre now over last frame's. Then lifted
+        // fingers leave Fingers.
+        internal static void UpdateGestures()
+        {
+            List<LeanFinger> down = Fingers.FindAll(finger => !finger._lifted);
+            Vector2 center = Vector2.zero;
+            Vector2 lastCenter = Vector2.zero;
+            bool moved = false;
+            foreach (LeanFinger finger in down)
+            {
+                center += finger.ScreenPosition * (1.0f / down.Count);
+                lastCenter += finger._lastScreenPosition * (1.0f / down.Count);
+                moved = moved || finger.ScreenPosition != finger._lastScreenPosition;
+            }
+            if (moved && down.Count == 1 && OnSoloDrag != null)
+            {
+                OnSoloDrag(center - lastCenter);
+            }
+            if (moved && down.Count > 1)
+            {
+                float spread = 0;
+                float lastSpread = 0;
+                foreach (LeanFinger finger in down)
+                {
+                    spread += Distance(finger.ScreenPosition, center);
+                    lastSpread += Distance(finger._lastScreenPosition, lastCenter);
+                }
+                if (OnMultiDrag != null)
+                {
+                    OnMultiDrag(center - lastCenter);
+                }
+                if (OnPinch != null)
+                {
+                    OnPinch(lastSpread > 0 ? spread / lastSpread : 1);
+                }
+            }
+            foreach (LeanFinger finger in Fingers.ToArray())
+            {
+                finger._lastScreenPosition = finger.ScreenPosition;
+                if (finger._lifted)
+                {
+                    Fingers.Remove(finger);
+                    if (OnFingerUp != null)
+                    {
+                        OnFingerUp(finger);
+                    }
+                }
+            }
+        }
+
+        static float Distance(Vector2 a, Vector2 b)
+        {
+            return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
         }
     }
 }
