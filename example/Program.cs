@@ -1,5 +1,5 @@
 // Plays the host's part: builds a canvas with the components, hands LuaManager the game's Lua,
-// runs frames, clicks tabs, sets values, touches the screen, and prints one line a job.
+// runs frames, clicks tabs, sets values, touches the screen, rebuilds meshes, and prints one line a job.
 using System;
 using System.IO;
 using Lean;
@@ -91,5 +91,23 @@ public class Program
         string halfway = content.anchoredPosition.ToString();
         UnityHost.RunFrame(0.15f);
         Console.WriteLine("ScalableScrollRect: MoveToTarget (-1000, 0) over 0.3 s, halfway " + halfway + ", then " + content.anchoredPosition + " (bound -600)");
+
+        GameObject fill = new GameObject("Fill", typeof(RectTransform));
+        ((RectTransform)fill.transform).sizeDelta = new Vector2(200, 100);
+        UIFillSlicedImage sliced = UnityHost.Add<UIFillSlicedImage>(fill, "_sprite", Sprite.Create(new Rect(0, 0, 100, 100), 100, new Vector4(20, 20, 20, 20)));
+        sliced.SetSliceFillAmount(0.5f);
+        foreach (UIFillSlicedImage.EdgeFillMethod method in new UIFillSlicedImage.EdgeFillMethod[] { UIFillSlicedImage.EdgeFillMethod.CutOut, UIFillSlicedImage.EdgeFillMethod.SlicedEdge })
+        {
+            sliced.m_EdgeFillMethod = method;
+            VertexHelper mesh = UnityHost.RebuildMesh(sliced);
+            float fillStart = float.MaxValue;
+            float fillEnd = float.MinValue;
+            foreach (Vector3 position in mesh.positions)
+            {
+                fillStart = Math.Min(fillStart, position.x);
+                fillEnd = Math.Max(fillEnd, position.x);
+            }
+            Console.WriteLine("UIFillSlicedImage: 200 wide, borders 20, " + method + " at 0.5 fills x " + string.Format("{0:F1} to {1:F1}", fillStart, fillEnd) + " in " + mesh.positions.Count / 4 + " quads");
+        }
     }
 }

@@ -118,6 +118,18 @@ using UnityEngine.Sprites;
             }
 
             Rect rect = GetPixelAdjustedRect();
+            // SlicedEdge slices the filled part alone, so its far border stands at the fill line.
+            // Filled from the far end, that part ends where the rect ends.
+            if (m_EdgeFillMethod == EdgeFillMethod.SlicedEdge && m_SliceFillMethod == SliceFillMethod.Horizontal)
+            {
+                rect.x += m_FillOriginFromZero ? 0 : rect.width * (1 - m_SliceFillAmount);
+                rect.width *= m_SliceFillAmount;
+            }
+            else if (m_EdgeFillMethod == EdgeFillMethod.SlicedEdge)
+            {
+                rect.y += m_FillOriginFromZero ? 0 : rect.height * (1 - m_SliceFillAmount);
+                rect.height *= m_SliceFillAmount;
+            }
             // Borders are turned into rect units before the size check, so both sides of the
             // comparison share one scale.
             border = GetAdjustedBorders(border / pixelsPerUnit, rect);
@@ -159,6 +171,18 @@ using UnityEngine.Sprites;
             
             if (m_EdgeFillMethod == EdgeFillMethod.CutOut)
             {
+                // Filled from the far end, the slices are walked from there: the scratch is
+                // reversed along the fill axis, and the fill is measured from the far edge.
+                int axis = m_SliceFillMethod == SliceFillMethod.Horizontal ? 0 : 1;
+                for (int i = 0; i < 2 && !m_FillOriginFromZero; ++i)
+                {
+                    Swap(s_sVertScratch, i, axis);
+                    Swap(s_sUVScratch, i, axis);
+                    Swap(s_sFillScratch, i, axis);
+                    s_sFillScratch[i][axis] = 1 - s_sFillScratch[i][axis];
+                    s_sFillScratch[3 - i][axis] = 1 - s_sFillScratch[3 - i][axis];
+                }
+
                 for (int x = 0; x < 3; ++x)
                 {
                     int nextX = x + 1;
@@ -227,8 +251,30 @@ using UnityEngine.Sprites;
             }
             else if (m_EdgeFillMethod == EdgeFillMethod.SlicedEdge)
             {
-                
+                // The rect is the filled part, so each of the nine slices is drawn whole.
+                for (int x = 0; x < 3; ++x)
+                {
+                    for (int y = 0; y < 3; ++y)
+                    {
+                        if (!m_SliceFillCenter && x == 1 && y == 1)
+                            continue;
+
+                        AddQuad(toFill,
+                            new Vector2(s_sVertScratch[x].x, s_sVertScratch[y].y),
+                            new Vector2(s_sVertScratch[x + 1].x, s_sVertScratch[y + 1].y),
+                            color,
+                            new Vector2(s_sUVScratch[x].x, s_sUVScratch[y].y),
+                            new Vector2(s_sUVScratch[x + 1].x, s_sUVScratch[y + 1].y));
+                    }
+                }
             }
+        }
+
+        private static void Swap(Vector2[] scratch, int index, int axis)
+        {
+            float value = scratch[index][axis];
+            scratch[index][axis] = scratch[3 - index][axis];
+            scratch[3 - index][axis] = value;
         }
 
 		private static void AddQuad(VertexHelper vertexHelper, Vector2 posMin, Vector2 posMax, Color32 color, Vector2 uvMin, Vector2 uvMax)

@@ -58,6 +58,12 @@ public static class UnityHost
         Tween.StepAll(deltaTime);
     }
 
+    // Rebuilds the image's mesh, as the canvas does before drawing.
+    public static VertexHelper RebuildMesh(Image image)
+    {
+        return image.PopulateMesh();
+    }
+
     // A finger put down at a screen position. The player moves it by setting its ScreenPosition;
     // the next frame raises the gestures.
     public static LeanFinger FingerDown(Vector2 screenPosition)

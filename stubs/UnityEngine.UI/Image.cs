@@ -1,5 +1,5 @@
 // Stand-in for Unity UI's Image: a simple image of its sprite over its RectTransform's rect. The
-// host rebuilds meshes itself, so SetVerticesDirty does nothing.
+// host rebuilds meshes when it is asked to, so SetVerticesDirty does nothing.
 using UnityEngine.Sprites;
 
 namespace UnityEngine.UI
@@ -36,6 +36,14 @@ namespace UnityEngine.UI
 
         public void SetVerticesDirty()
         {
+        }
+
+        // The host's mesh rebuild.
+        internal VertexHelper PopulateMesh()
+        {
+            VertexHelper toFill = new VertexHelper();
+            OnPopulateMesh(toFill);
+            return toFill;
         }
 
         protected virtual void OnPopulateMesh(VertexHelper toFill)

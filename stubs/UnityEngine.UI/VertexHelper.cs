@@ -9,6 +9,22 @@ namespace UnityEngine.UI
         readonly List<Vector2> _uvs = new List<Vector2>();
         readonly List<int> _indices = new List<int>();
 
+        // The host's read of the mesh: each vertex's position and UV, and the triangles' indices.
+        public List<Vector3> positions
+        {
+            get { return _positions; }
+        }
+
+        public List<Vector2> uvs
+        {
+            get { return _uvs; }
+        }
+
+        public List<int> indices
+        {
+            get { return _indices; }
+        }
+
         public int currentVertCount
         {
             get { return _positions.Count; }

@@ -25,6 +25,17 @@ namespace UnityEngine
         public float this[int index]
         {
             get { return index == 0 ? x : y; }
+            set
+            {
+                if (index == 0)
+                {
+                    x = value;
+                }
+                else
+                {
+                    y = value;
+                }
+            }
         }
 
         public static Vector2 operator +(Vector2 a, Vector2 b)
