@@ -71,7 +71,6 @@ public class Program
         UnityHost.RunFrame(0.1f);
         Console.WriteLine("ScalableScrollRect: 3000x1500 dragged 600 px right, position " + content.anchoredPosition + " (bound 300)");
         UnityHost.FingerUp(finger);
-        UnityHost.RunFrame(0.1f);
         LeanFinger left = UnityHost.FingerDown(new Vector2(1150, 540));
         LeanFinger right = UnityHost.FingerDown(new Vector2(1250, 540));
         left.ScreenPosition = new Vector2(1140, 540);

@@ -25,30 +25,36 @@ namespace Lean
             return Fingers.Count > 0 ? sum * (1.0f / Fingers.Count) : sum;
         }
 
-        // The frame's gestures: one finger drags by its delta; two or more drag by their centre's
-        // delta and pinch by their spread about the centre now over last frame's. Then lifted
-        // fingers leave Fingers.
+        // The frame's gestures: lifted fingers leave Fingers first; then one finger drags by its
+        // delta, and two or more drag by their centre's delta and pinch by their spread about the
+        // centre now over last frame's.
         internal static void UpdateGestures()
         {
-            List<LeanFinger> down = Fingers.FindAll(finger => !finger._lifted);
-            Vector2 center = Vector2.zero;
+            foreach (LeanFinger finger in Fingers.FindAll(finger => finger._lifted))
+            {
+                Fingers.Remove(finger);
+                if (OnFingerUp != null)
+                {
+                    OnFingerUp(finger);
+                }
+            }
+            Vector2 center = GetCenterOfFingers();
             Vector2 lastCenter = Vector2.zero;
             bool moved = false;
-            foreach (LeanFinger finger in down)
+            foreach (LeanFinger finger in Fingers)
             {
-                center += finger.ScreenPosition * (1.0f / down.Count);
-                lastCenter += finger._lastScreenPosition * (1.0f / down.Count);
+                lastCenter += finger._lastScreenPosition * (1.0f / Fingers.Count);
                 moved = moved || finger.ScreenPosition != finger._lastScreenPosition;
             }
-            if (moved && down.Count == 1 && OnSoloDrag != null)
+            if (moved && Fingers.Count == 1 && OnSoloDrag != null)
             {
                 OnSoloDrag(center - lastCenter);
             }
-            if (moved && down.Count > 1)
+            if (moved && Fingers.Count > 1)
             {
                 float spread = 0;
                 float lastSpread = 0;
-                foreach (LeanFinger finger in down)
+                foreach (LeanFinger finger in Fingers)
                 {
                     spread += Distance(finger.ScreenPosition, center);
                     lastSpread += Distance(finger._lastScreenPosition, lastCenter);
@@ -62,17 +68,9 @@ namespace Lean
                     OnPinch(lastSpread > 0 ? spread / lastSpread : 1);
                 }
             }
-            foreach (LeanFinger finger in Fingers.ToArray())
+            foreach (LeanFinger finger in Fingers)
             {
                 finger._lastScreenPosition = finger.ScreenPosition;
-                if (finger._lifted)
-                {
-                    Fingers.Remove(finger);
-                    if (OnFingerUp != null)
-                    {
-                        OnFingerUp(finger);
-                    }
-                }
             }
         }
 
