@@ -130,15 +130,17 @@ public class ScalableScrollRect : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces any earlier function. Only the last one registered is disposed in OnDestroy.
+    /// Replaces and disposes any earlier function. The last one is disposed in OnDestroy.
     /// </summary>
     public void RegOnScaleChanaged(LuaFunction func)
     {
+        LuaFunctionHelper.Dispose(_onScaleChanged);
         _onScaleChanged = func;
     }
 
     public void RegOnTouchStateChanaged(LuaFunction func)
     {
+        LuaFunctionHelper.Dispose(_onTouchStateChanged);
         _onTouchStateChanged = func;
     }
 
@@ -223,9 +225,9 @@ public class ScalableScrollRect : MonoBehaviour
                 //单指滑动拖拽
                 if (LeanTouch.Fingers.Count > 0)
                 {
-                    // Uses the absolute offset of the first finger since drag start, not the
+                    // Uses the absolute offset of the fingers' centre since drag start, not the
                     // summed deltas.
-                    Vector2 deltaPos = LeanTouch.Fingers[0].ScreenPosition - _soloDragScreenPos;
+                    Vector2 deltaPos = LeanTouch.GetCenterOfFingers() - _soloDragScreenPos;
                     _rectTransform.anchoredPosition = ClampPos(_soloDragAnchorPos + new Vector2(deltaPos.x * _targetToScreenRatio.x,
                                                                     deltaPos.y * _targetToScreenRatio.y), _rectTransform.localScale);
                 }

@@ -45,6 +45,21 @@ public class ScalableScrollRectTests : SceneTest
     }
 
     [Fact]
+    public void ATwoFingerDragWithoutAPinchMovesByTheTravelOfTheFingersCentre()
+    {
+        ScalableScrollRect scroll = StartContent();
+        LeanFinger left = UnityHost.FingerDown(new Vector2(600, 360));
+        LeanFinger right = UnityHost.FingerDown(new Vector2(680, 360));
+        left.ScreenPosition = new Vector2(610, 360);
+        right.ScreenPosition = new Vector2(690, 360);
+        UnityHost.RunFrame(0.1f);
+        left.ScreenPosition = new Vector2(660, 360);
+        right.ScreenPosition = new Vector2(740, 360);
+        UnityHost.RunFrame(0.1f);
+        Assert.Equal(new Vector2(100, 0), Position(scroll));
+    }
+
+    [Fact]
     public void APinchZoomsAboutTheFingersWithinTheRangeAndTellsLuaTheSmallerScale()
     {
         LuaManager lua = StartLua();

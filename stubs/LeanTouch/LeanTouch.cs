@@ -26,8 +26,8 @@ namespace Lean
         }
 
         // The frame's gestures: lifted fingers leave Fingers first; then one finger drags by its
-        // delta, and two or more drag by their centre's delta and pinch by their spread about the
-        // centre now over last frame's.
+        // delta, and two or more drag by their centre's delta and, when their spread about the
+        // centre changed, pinch by that spread now over last frame's.
         internal static void UpdateGestures()
         {
             foreach (LeanFinger finger in Fingers.FindAll(finger => finger._lifted))
@@ -63,9 +63,10 @@ namespace Lean
                 {
                     OnMultiDrag(center - lastCenter);
                 }
-                if (OnPinch != null)
+                float pinchScale = lastSpread > 0 ? spread / lastSpread : 1;
+                if (OnPinch != null && pinchScale != 1)
                 {
-                    OnPinch(lastSpread > 0 ? spread / lastSpread : 1);
+                    OnPinch(pinchScale);
                 }
             }
             foreach (LeanFinger finger in Fingers)
