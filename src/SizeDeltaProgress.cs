@@ -24,6 +24,7 @@ public class SizeDeltaProgress : MonoBehaviour
 
     float _destValue;
     Tween _tween;
+    LuaFunction _callback;
 
     void Awake()
     {
@@ -82,8 +83,10 @@ public class SizeDeltaProgress : MonoBehaviour
         if (_tween != null)
         {
             // A new value kills the running tween, and that tween's OnComplete callback then never
-            // runs.
+            // runs: it is disposed here.
             _tween.Kill();
+            LuaFunctionHelper.Dispose(_callback);
+            _callback = null;
         }
 
         value = Mathf.Clamp01(value);
@@ -106,8 +109,10 @@ public class SizeDeltaProgress : MonoBehaviour
                 _tween = _target.DOSizeDelta(GetSize(newSize), duration);
                 if (callback != null)
                 {
+                    _callback = callback;
                     _tween.OnComplete(() =>
                         {
+                            _callback = null;
                             callback.Call();
                             callback.Dispose();
                         });

@@ -50,10 +50,11 @@ public class TabGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces any earlier function. Only the last one is disposed in OnDestroy.
+    /// Replaces and disposes any earlier function. The last one is disposed in OnDestroy.
     /// </summary>
     public void OnChanged(LuaFunction func)
     {
+        LuaFunctionHelper.Dispose(_onChanged);
         _onChanged = func;
     }
 
