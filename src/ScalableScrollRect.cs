@@ -98,8 +98,8 @@ public class ScalableScrollRect : MonoBehaviour
         // Projects two screen points 100 px apart into parent space to find canvas units per
         // pixel. For example, if the points land 200 units apart, the ratio is 2. Stays zero until
         // Start runs.
-        Vector2 p1 = (Vector2)_rectTransform.parent.InverseTransformPoint(_renderCamera.ScreenToWorldPoint(Vector3.zero));
-        Vector2 p2 = (Vector2)_rectTransform.parent.InverseTransformPoint(_renderCamera.ScreenToWorldPoint(new Vector3(ScreenTestLength, ScreenTestLength)));
+        Vector2 p1 = _rectTransform.parent.InverseTransformPoint(_renderCamera.ScreenToWorldPoint(Vector3.zero));
+        Vector2 p2 = _rectTransform.parent.InverseTransformPoint(_renderCamera.ScreenToWorldPoint(new Vector3(ScreenTestLength, ScreenTestLength)));
 
         _targetToScreenRatio.x = (p2 - p1).x / ScreenTestLength;
         _targetToScreenRatio.y = (p2 - p1).y / ScreenTestLength;
