@@ -37,7 +37,7 @@ using UnityEngine.Sprites;
         /// <summary>
         /// Marks vertices dirty only when the value changes, which avoids needless mesh rebuilds.
         /// </summary>
-        public float sliceFillAmount { get { return m_SliceFillAmount; } set { if (!Equals((object) m_SliceFillAmount, (object) value)) { m_SliceFillAmount = value; SetVerticesDirty(); } } }
+        public float sliceFillAmount { get { return m_SliceFillAmount; } set { if (!Equals(m_SliceFillAmount, value)) { m_SliceFillAmount = value; SetVerticesDirty(); } } }
 
         /// <summary>
         /// Sets the amount of the sliced sprite that is filled.
